@@ -1,0 +1,145 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class Advertisement : MonoBehaviour {
+
+	int ShowAd = 1;
+
+	bool mbIsLevelFirstTime = true;
+	public static System.Action<string> mActionShowInterAd;
+
+	private static Dictionary<string,int> ap;
+
+	void OnEnable () {
+		mActionShowInterAd += ShowInterstatialAdWithTag;
+		ActionContainer.mobjMissionStart += OnLevelEnter;
+		ActionContainer.mobjMissionDone += OnMissionDone;
+		ActionContainer.mobjMissionRestart += OnMissionRestart;
+		ActionContainer.mobjMissionNextLevel += OnMissionNext;
+		ActionContainer.mobjMissionNextLevel += OnHome;
+		ActionContainer.mobjActionObstacleHit += OnMissionFail;
+		GUIActions.mobjPauseShow += OnPauseShow;
+		ActionContainer.mobjHomeClicked += OnHome;
+	}
+
+	void OnDisable () {
+		ActionContainer.mobjMissionStart -= OnLevelEnter;
+		ActionContainer.mobjMissionDone -= OnMissionDone;
+		ActionContainer.mobjMissionNextLevel -= OnHome;
+		ActionContainer.mobjActionObstacleHit -= OnMissionFail;
+		GUIActions.mobjPauseShow -= OnPauseShow;
+		mActionShowInterAd -= ShowInterstatialAdWithTag;
+
+		ActionContainer.mobjMissionRestart -= OnMissionRestart;
+		ActionContainer.mobjMissionNextLevel -= OnMissionNext;
+		ActionContainer.mobjHomeClicked -= OnHome;
+
+	}
+
+	void Awake () {
+	}
+
+	void Start () {
+	}
+
+	void OnMissionDone () {
+		ShowInterstatialAdWithTag ("onLevelCompleted");
+	}
+
+	void OnMissionNext () {
+		mbIsLevelFirstTime = true;
+	}
+
+	void OnMissionRestart () {
+		mbIsLevelFirstTime = false;
+	}
+
+	void OnHome () {
+		mbIsLevelFirstTime = true;
+	}
+
+	void OnLevelEnter () {
+	}
+
+	void OnMissionStart () {
+	}
+
+	void OnMissionFail () {
+		ShowInterstatialAdWithTag ("onLevelFailed");
+	}
+
+	void OnPauseShow () {
+		ShowInterstatialAdWithTag ("onPause");
+	}
+
+	private void ShowInterstatialAdWithTag (string _strTag) {
+		AdManager ap = GetComponent<AdManager> ();
+		if (ap) {
+			switch (_strTag) {
+			case "onLevelCompleted" :
+				ap.OnLevelCompleteInterstitial ();
+				break;
+			case "onLevelFailed":
+				ap.OnLevelFailedInterstitial ();
+				break;
+			case "onPause":
+				ap.OnPauseInterstitial ();
+				break;
+			case "onPlay":
+				ap.OnPlayInterstitial ();
+				break;
+			case "onExit":
+				ap.OnExitInterstitial ();
+				break;
+			}
+		}
+	}
+
+	#region Monetization Calls
+
+	bool PremiumUser() {
+		return false;
+	}
+
+	public void ShowBanner()
+	{
+	}
+
+	public void HideBanner()
+	{
+	}
+
+	private IEnumerator ShowInterstitial_coroutene() {
+		float totalTime = 0f;
+		float InterstitialTimeout = 5f;
+		float InterstitialCheckLoopTime = 0.25f;
+		while (totalTime < InterstitialTimeout) {
+			totalTime += InterstitialCheckLoopTime;
+			yield return new WaitForSeconds (InterstitialCheckLoopTime);
+		}
+	}
+
+	public IEnumerator RequestInterstitial () {
+		yield return new WaitForSeconds (2f);
+	}
+
+	public void ShowInterstitialAds()
+	{
+		if (PremiumUser())
+		{
+			return;
+		}
+
+		if ((ShowAd % 3) == 0) 
+		{
+			ShowAd = 1;
+		}
+		else 
+		{
+			ShowAd++;  
+		}
+	}
+
+	#endregion
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Default value is Pulsing, not None; Unity serializes by index.
+/// </summary>
+public enum ItemEffect
+{
+    Pulsing, Fade, None
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+
+public class LevelSounds : MonoBehaviour {
+
+	[SerializeField] private AudioSource mobjAmbientAudioSource;
+	
+	void Awake () 
+	{
+		InitDelegate ();
+	}
+
+	void Start()
+	{
+		PlaySound ();
+	}
+
+	void InitDelegate () 
+	{
+		ActionContainer.mobjMissionStart += PlaySound;
+		ActionContainer.mobjActionObstacleHit += StopSound;
+		ActionContainer.mobjMissionDone += StopSound;
+	}
+
+	/// <summary>
+	/// Unsubscribes on OnDisable while subscribing happens in Awake, so a re-enabled object stays
+	/// unsubscribed.
+	/// </summary>
+	void RemoveDelegates()
+	{
+		ActionContainer.mobjMissionStart -= PlaySound;
+		ActionContainer.mobjActionObstacleHit -= StopSound;
+		ActionContainer.mobjMissionDone -= StopSound;
+	}
+
+	void PlaySound()
+	{
+		if(DelegateContainer.getSoundStatus() && mobjAmbientAudioSource!=null)
+		{
+			mobjAmbientAudioSource.loop = true;
+			// Clips whose name contains "countryside" play much quieter (0.07) than the others
+			// (0.6).
+			if(mobjAmbientAudioSource.clip.name.Contains("countryside"))
+			{
+				mobjAmbientAudioSource.volume = 0.07f;
+			}
+			else
+			{
+				mobjAmbientAudioSource.volume = 0.6f;
+			}
+			mobjAmbientAudioSource.Play();
+		}
+	}
+
+	void StopSound()
+	{
+		if(mobjAmbientAudioSource!=null)
+		{
+			mobjAmbientAudioSource.loop = false;
+			mobjAmbientAudioSource.Stop ();
+		}
+	}
+
+	void OnDisable()
+	{
+		RemoveDelegates();
+	}
+	
+}
