@@ -388,8 +388,8 @@ public class GUIListener : MonoBehaviour {
 		string _strLatesUnlockedCarName = string.Empty;
 		GameObject[] _carGameObjs = GameObject.FindGameObjectsWithTag ("Cars") as GameObject[];
 		// The unlock string has one character per car, and '1' means unlocked. Index i maps to car
-		// object i-1, so index 0 must never be '1'. The last unlocked entry wins.
-		for(int _iIndex=0 ; _iIndex<DelegateContainer.getCarUnlockStatus().Length ;_iIndex++)
+		// object i-1, so the scan starts at index 1. The last unlocked entry wins.
+		for(int _iIndex=1 ; _iIndex<DelegateContainer.getCarUnlockStatus().Length ;_iIndex++)
 		{
 			if(DelegateContainer.getCarUnlockStatus()[_iIndex] == '1')
 			{
@@ -465,6 +465,9 @@ public class GUIListener : MonoBehaviour {
 		mobjContolSettings.SetActive(false);
 		GUIActions.mobjActionsShowMobileIp();
 		GUIActions.mobjSteeringToggleOn();
+		// ShowContolBox paused the game, so time and volume come back as in HidePause.
+		AudioListener.volume = DelegateContainer.getSoundStatus() ? 1 : 0;
+		Time.timeScale = 1f;
 	}
 
 	private void HideDownloadGame()

@@ -83,6 +83,8 @@ public class SpawnPlayerInLevel : MonoBehaviour {
        mobjCarSelected = Instantiate(objGoCar, mobjCarSpawnPos, Quaternion.Euler(mobjCarSpawnRot)) as GameObject;
 
        ShowCarriageOrNot();
+       SetCarActive();
+       AddControlsToCar();
     }
 
     /// <summary>
