@@ -141,7 +141,7 @@ public static class Program
         foreach (Component c in _obj.GetComponents<Component>().Where(c => !(c is Transform)))
         {
             var _strFields = c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .Where(f => !f.IsNotSerialized && f.DeclaringType != typeof(UnityEngine.Object))
+                .Where(f => !f.IsDefined(typeof(NonSerializedAttribute)) && f.DeclaringType != typeof(UnityEngine.Object))
                 .Select(f => f.Name + "=" + Describe(f.GetValue(c)));
             string _strEnabled = c is Behaviour b ? " enabled=" + b.enabled : string.Empty;
             Console.WriteLine("  " + c.GetType().Name + ":" + _strEnabled + " " + string.Join(" ", _strFields));

@@ -99,17 +99,17 @@ public static class Scenes
         {
             int _iLevel = i;
             GameObject _objBtn = Button("Level" + i, _objUi, () => _objSelection.ListenerLoadScene(_iLevel));
-            GameObject _objNumber = Make("Number", _objBtn);
+            GameObject _objNumber = Make("Level" + i + "Number", _objBtn);
             _objNumber.AddComponent<Text>();
             Set(_objNumber.AddComponent<ShowLevelStatus>(), "miLevelNo", i);
-            GameObject _objStars = Make("Stars", _objBtn);
-            GameObject[] _objStarList = Enumerable.Range(1, 3).Select(s => Make("Star" + s, _objStars)).ToArray();
+            GameObject _objStars = Make("Level" + i + "Stars", _objBtn);
+            GameObject[] _objStarList = Enumerable.Range(1, 3).Select(s => Make("Level" + i + "Star" + s, _objStars)).ToArray();
             StarsAchievedHelper _objHelper = _objStars.AddComponent<StarsAchievedHelper>();
             Set(_objHelper, "mobjStars", _objStarList);
             Set(_objHelper, "mobjConfetti", new ParticleSystem[0]);
             Set(_objHelper, "meStartDisplayMode", "LevelSelect");
             Set(_objHelper, "miLevel", i);
-            GameObject _objLock = Make("LockImg", _objBtn);
+            GameObject _objLock = Make("Level" + i + "Lock", _objBtn);
             _objLock.AddComponent<Image>();
             SpriteSwitch _objSwitch = _objLock.AddComponent<SpriteSwitch>();
             Set(_objSwitch, "SwitchMode", "LevelLockImg");

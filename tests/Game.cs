@@ -6,20 +6,23 @@ using Xunit;
 
 /// <summary>
 /// Runs the example host as a player would: a fresh process per run, fed commands on standard
-/// input, with its saved values in a temporary file. The same file can be handed to a later run.
+/// input, with its saved values in a temporary file that a later run of the same Game reads again.
 /// </summary>
 public sealed class Game : IDisposable
 {
     public readonly string mstrPrefsFile = Path.Combine(Path.GetTempPath(), "truckparking-" + Guid.NewGuid().ToString("N") + ".txt");
 
-    /// <summary>Writes saved values before the game starts, one "key=value" a line.</summary>
-    public Game Saved(params string[] _strLines)
+    /// <summary>Saved values to start from, one "key=value" a line.</summary>
+    public Game(params string[] _strSaved)
     {
-        File.WriteAllLines(mstrPrefsFile, _strLines);
-        return this;
+        File.WriteAllLines(mstrPrefsFile, _strSaved);
     }
 
-    public string Play(params string[] _strCommands)
+    /// <summary>
+    /// Plays the commands and returns what each printed: [0] is the start, [i] the i-th command's
+    /// echo, its output and the state line after it.
+    /// </summary>
+    public string[] Play(params string[] _strCommands)
     {
         ProcessStartInfo _objStart = new ProcessStartInfo("dotnet", typeof(Program).Assembly.Location)
         {
@@ -35,21 +38,19 @@ public sealed class Game : IDisposable
             string _strOutput = _objProcess.StandardOutput.ReadToEnd();
             _objProcess.WaitForExit();
             Assert.DoesNotContain("Exception:", _strOutput);
-            return _strOutput;
+            return ("\n" + _strOutput).Split("\n> ");
         }
     }
 
-    /// <summary>The output that follows the last echo of a command.</summary>
-    public static string After(string _strOutput, string _strCommand)
+    /// <summary>From Home to the level, with the first car.</summary>
+    public static string[] ToLevel(int _iLevel, params string[] _strThen)
     {
-        return _strOutput.Substring(_strOutput.LastIndexOf("> " + _strCommand + "\n", StringComparison.Ordinal));
+        return new[] { "tap Play", "tap Select", "tap Level" + _iLevel }.Concat(_strThen).ToArray();
     }
 
-    /// <summary>The lines the output printed for one command, up to the state line that ends it.</summary>
-    public static string Of(string _strOutput, string _strCommand)
+    public string Saved()
     {
-        string _strRest = After(_strOutput, _strCommand);
-        return _strRest.Substring(0, _strRest.IndexOf("\n== ", StringComparison.Ordinal) + 1);
+        return File.ReadAllText(mstrPrefsFile);
     }
 
     public void Dispose()

@@ -271,7 +271,7 @@ namespace UnityEngine
                 if (pair.Key is Component && !(pair.Key is Transform))
                     for (Type t = pair.Key.GetType(); t != typeof(object); t = t.BaseType)
                         foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                            if (!f.IsNotSerialized)
+                            if (!f.IsDefined(typeof(NonSerializedAttribute)))
                                 f.SetValue(pair.Value, Map(f.GetValue(pair.Key), _objMap));
             _objCopy.name = _objOriginal.name + "(Clone)";
             if (!mbBuilding)
