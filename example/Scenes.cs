@@ -124,7 +124,7 @@ public static class Scenes
         GUIListener _objGui = Common(true);
         GameObject _objInput = Make("Input", null, "Input");
         _objInput.AddComponent<Canvas>().enabled = false;
-        Button("Pause", _objInput, _objGui.ListenerPauseBtn);
+        Button("Pause", _objInput, _objGui.ListenerPauseBtn, false);
         Make("MainCamera", null, "MainCamera").AddComponent<Camera>();
         GameObject _objTruckCam = Make("TruckCamera");
         _objTruckCam.AddComponent<Camera>();
@@ -348,13 +348,15 @@ public static class Scenes
         return _objPanel;
     }
 
-    static GameObject Button(string _strName, GameObject _objParent, UnityAction _actListener)
+    /// <summary>A button wired to its listener; menu buttons also click (in a level, pausing stays silent).</summary>
+    static GameObject Button(string _strName, GameObject _objParent, UnityAction _actListener, bool _bClicks = true)
     {
         GameObject _objBtn = Make(_strName, _objParent);
         Button _objButton = _objBtn.AddComponent<Button>();
         if (_actListener != null)
             _objButton.onClick.AddListener(_actListener);
-        _objBtn.AddComponent<SoundPlayer>();
+        if (_bClicks)
+            _objBtn.AddComponent<SoundPlayer>();
         return _objBtn;
     }
 
