@@ -63,8 +63,7 @@ namespace Prime31
 
         public static void unlockAchievement(string _strId, bool _bShowsCompletionNotification)
         {
-            bool _bNew = !mstrUnlocked.Contains(_strId);
-            if (_bNew)
+            if (!mstrUnlocked.Contains(_strId))
                 mstrUnlocked.Add(_strId);
             Console.WriteLine("PlayGameServices: achievement unlocked " + _strId);
             GPGManager.RaiseUnlockAchievementSucceeded(_strId, true);

@@ -99,12 +99,15 @@ namespace UnityEngine
             {
                 if (p.mobjOwner.mbDestroyed || (p.mobjRoutine != null && !p.mobjOwner.gameObject.activeInHierarchy))
                     mobjInvokes.Remove(p);
+                else if (Time.time + 0.0001f >= p.mfDue && p.mobjRoutine != null)
+                {
+                    if (!Step(p))
+                        mobjInvokes.Remove(p);
+                }
                 else if (Time.time + 0.0001f >= p.mfDue)
                 {
-                    if (p.mobjRoutine == null || !Step(p))
-                        mobjInvokes.Remove(p);
-                    if (p.mobjRoutine == null)
-                        Send(p.mobjOwner, p.mstrMethod);
+                    mobjInvokes.Remove(p);
+                    Send(p.mobjOwner, p.mstrMethod);
                 }
             }
             mobjKeys.Clear();
@@ -187,11 +190,6 @@ namespace UnityEngine
             if (b != null && b.mbAwoken && !b.mbDestroyed)
                 Send(b, "OnDestroy");
             _objComponent.mbDestroyed = true;
-        }
-
-        internal static void Kill(Component _objComponent)
-        {
-            Kill(_objComponent, true);
         }
 
         /// <summary>Moves a coroutine on to its next yield; false once it has ended.</summary>

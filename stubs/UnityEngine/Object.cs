@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -57,7 +56,7 @@ namespace UnityEngine
         {
             if (_obj is Component c && !(_obj is Transform))
             {
-                Host.Kill(c);
+                Host.Kill(c, true);
                 c.gameObject.mobjComponents.Remove(c);
             }
         }
