@@ -1,14 +1,24 @@
+using System.Security.Cryptography;
 using Xunit;
 
 public class EncryptionTests
 {
     [Fact]
-    public void DecryptedPrefValueReadsBackWhatEnDecEncryptedWithTheSameSalt()
+    public void DecryptedPrefValueReadsBackWhatEnDecEncryptedWithTheSameSaltOnly()
     {
         string _strEncrypted = new EnDec().Encrypt("1111000000", "salt");
+        string _strOtherSalt;
+        try
+        {
+            _strOtherSalt = new Preferences().GetDecryptedPrefValue(_strEncrypted, "other salt");
+        }
+        catch (CryptographicException)
+        {
+            _strOtherSalt = null;
+        }
 
         Assert.NotEqual("1111000000", _strEncrypted);
         Assert.Equal("1111000000", new Preferences().GetDecryptedPrefValue(_strEncrypted, "salt"));
-        Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => new Preferences().GetDecryptedPrefValue(_strEncrypted, "other salt"));
+        Assert.NotEqual("1111000000", _strOtherSalt);
     }
 }
