@@ -38,8 +38,6 @@ namespace UnityEngine
         /// <summary>The live objects of the loaded scenes, in creation order.</summary>
         public static IReadOnlyList<GameObject> Objects { get { return Scene; } }
 
-        public static string[] SceneNames { get { return mobjScenes.Select(s => s.Key).ToArray(); } }
-
         public static bool LoadPending { get { return mobjLoad != null; } }
 
         /// <summary>Registers the builder of the next scene in build order.</summary>
@@ -99,12 +97,14 @@ namespace UnityEngine
             {
                 if (p.mobjOwner.mbDestroyed || (p.mobjRoutine != null && !p.mobjOwner.gameObject.activeInHierarchy))
                     mobjInvokes.Remove(p);
-                else if (Time.time + 0.0001f >= p.mfDue && p.mobjRoutine != null)
+                else if (Time.time + 0.0001f < p.mfDue)
+                    continue;
+                else if (p.mobjRoutine != null)
                 {
                     if (!Step(p))
                         mobjInvokes.Remove(p);
                 }
-                else if (Time.time + 0.0001f >= p.mfDue)
+                else
                 {
                     mobjInvokes.Remove(p);
                     Send(p.mobjOwner, p.mstrMethod);

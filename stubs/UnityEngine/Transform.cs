@@ -22,8 +22,6 @@ namespace UnityEngine
 
         public Transform root { get { return mobjParent == null ? this : mobjParent.root; } }
 
-        public int childCount { get { return mobjChildren.Count; } }
-
         public Transform GetChild(int _iIndex) { return mobjChildren[_iIndex]; }
 
         public void SetParent(Transform _objParent, bool _bWorldPositionStays)
@@ -71,7 +69,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float f) { return new Vector3(a.x * f, a.y * f, a.z * f); }
-        public static Vector3 operator *(float f, Vector3 a) { return a * f; }
 
         /// <summary>Moves from a toward b by t, clamped to 0..1.</summary>
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
