@@ -17,7 +17,7 @@ public class ActionContainer : MonoBehaviour
     internal static System.Action mobjCarriageFallen;
     internal static System.Action mStartSound;
 
-    void Awake()
+    void OnEnable()
     {
         // Each action gets an empty handler so invoking it never throws, even when no listener is
         // subscribed.

@@ -31,6 +31,7 @@ public class Analytics : MonoBehaviour {
 		ActionContainer.mobjMissionStart -= OnMissionStart;
 		ActionContainer.mobjMissionNextLevel -= OnMissionNextLevel;
 		GUIActions.mobjActionPauseShow -= OnPauseShow;
+		GUIActions.mobjActionSettingShow -= OnSettingShow;
 		mLogEvent -= LogAnalytic;
 		LogDelegates.mdelLevelCompletedLog -= LogLevelCompleteAnalytics;
 		LogDelegates.mdelLevelFailedLog -= LogLevelFailAnalytics;
@@ -72,7 +73,7 @@ public class Analytics : MonoBehaviour {
 	}
 
 	internal void LogAnalytic (string strCatagory,string strAction,string strLabel,int iVal) {
-		GoogleAnalytics.Client.SendEventHit (strCatagory, strAction, strLabel, 1);
+		GoogleAnalytics.Client.SendEventHit (strCatagory, strAction, strLabel, iVal);
 	}
 
 	private void LogLevelFailAnalytics (int _iLevel,int _iTimeFloor,bool _bIsReplay) {
@@ -93,7 +94,7 @@ public class Analytics : MonoBehaviour {
 
 	private int GetLastLevelUnlocked () {
 		string strLevelComp = DelegateContainer.getsLevelCompleted ();
-		int ilastLevelUnlocked = 0;
+		int ilastLevelUnlocked = strLevelComp.Length - 1;
 		for (int i = 1; i <= strLevelComp.Length - 1; i++) {
 			if (strLevelComp [i] == '0') {
 				ilastLevelUnlocked = i - 1;

@@ -54,12 +54,16 @@ public class AppearOrNot : MonoBehaviour {
 			}
 			break;
 		case eDecideMode.LevelNextBtn :
-			if (Application.loadedLevelName.Contains ("LevelSelection"))
-				GetComponent<Button> ().onClick.AddListener (()=>{ListenerNxtClick();});
+			if (Application.loadedLevelName.Contains ("LevelSelection")) {
+				GetComponent<Button> ().onClick.RemoveListener (ListenerNxtClick);
+				GetComponent<Button> ().onClick.AddListener (ListenerNxtClick);
+			}
 			break;
 		case eDecideMode.LevelPreBtn :
-			if (Application.loadedLevelName.Contains ("LevelSelection"))
-				GetComponent<Button> ().onClick.AddListener (()=>{ListenerPreClick();});			
+			if (Application.loadedLevelName.Contains ("LevelSelection")) {
+				GetComponent<Button> ().onClick.RemoveListener (ListenerPreClick);
+				GetComponent<Button> ().onClick.AddListener (ListenerPreClick);
+			}
 			break;
 		case eDecideMode.Confetti :
 			ShowConfetti ();

@@ -41,7 +41,7 @@ public class GUIActions : MonoBehaviour
 
     #endregion
 
-    void Awake()
+    void OnEnable()
     {
         // Each action gets an empty handler so invoking it never throws, even when no listener is
         // subscribed.
@@ -82,14 +82,6 @@ public class GUIActions : MonoBehaviour
 
         mobjActionSteerSideChanged += DummyMethod;
 
-    }
-
-    /// <summary>
-    /// Handlers are added in Awake but removed in OnDisable, so after a disable and re-enable the
-    /// placeholders are gone until another Awake.
-    /// </summary>
-    void  OnEnable()
-    {
     }
 
     void OnDisable()

@@ -78,6 +78,7 @@ public class GUIListener : MonoBehaviour {
 		GUIActions.mobjActionsContolShow -=  ShowContolBox;
 		GUIActions.mobjActionsUnlockCarMsg -=  ShowUnlockCarMsg;
 		GUIActions.mobjActionPrivcyPolicyShow -=  OnPrivacyPolicy;
+		GUIActions.mobjActionDownloadGame -=  OnDownloadGame;
 		GUIActions.mobjMsgBoxHide -=  HideMsgBox;
 
 		GUIActions.mMsgShow -=new GUIActions.mDelMsg(ShowMsgBox);
@@ -654,7 +655,7 @@ public class GUIListener : MonoBehaviour {
 		{
 			_bIsActive = true;
 		}
-		if(mobjPauseMenu.activeInHierarchy)
+		if(mobjDiedMenu.activeInHierarchy)
 		{
 			_bIsActive = true;
 		}

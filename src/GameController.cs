@@ -14,6 +14,7 @@ public class GameController
 	/// last result.
 	/// </summary>
 	private static int miHighScore = 10;
+	private static int miScore;
 	/// <summary>
 	/// Gems are set and read as int but stored as float. Whole values stay exact only up to
 	/// 16,777,216, and the read truncates toward zero.
@@ -53,10 +54,8 @@ public class GameController
 		DelegateContainer.getHighScore += new DelegateContainer.GetHighScore(this.GetHighScore );
 		DelegateContainer.setHighScore += new DelegateContainer.SetHighScore(this.SetHighScore );
 
-        // Score is bound to the same methods as the high score, so setScore and setHighScore write
-        // one shared value.
-        DelegateContainer.getScore += new DelegateContainer.GetScore(this.GetHighScore );
-        DelegateContainer.setScore += new DelegateContainer.SetScore(this.SetHighScore );
+        DelegateContainer.getScore += new DelegateContainer.GetScore(this.GetScore );
+        DelegateContainer.setScore += new DelegateContainer.SetScore(this.SetScore );
 
 		DelegateContainer.getGemsCollected += new DelegateContainer.GetGemsCollected(this.GetGemsCollected );
 		DelegateContainer.setGemsCollected += new DelegateContainer.SetGemsCollected(this.SetGemsCollected );
@@ -110,8 +109,8 @@ public class GameController
 		DelegateContainer.getHighScore -= new DelegateContainer.GetHighScore(this.GetHighScore );
 		DelegateContainer.setHighScore -= new DelegateContainer.SetHighScore(this.SetHighScore );
 
-        DelegateContainer.getScore -= new DelegateContainer.GetScore(this.GetHighScore );
-        DelegateContainer.setScore -= new DelegateContainer.SetScore(this.SetHighScore );
+        DelegateContainer.getScore -= new DelegateContainer.GetScore(this.GetScore );
+        DelegateContainer.setScore -= new DelegateContainer.SetScore(this.SetScore );
 
 		DelegateContainer.getGemsCollected -= new DelegateContainer.GetGemsCollected(this.GetGemsCollected );
 		DelegateContainer.setGemsCollected -= new DelegateContainer.SetGemsCollected(this.SetGemsCollected );
@@ -126,6 +125,15 @@ public class GameController
 
 		DelegateContainer.getAchievementRetrievedUploaded -= new DelegateContainer.GetAchievementRetrivedUploaded(this.GetAchievementUnlockedUpload );
 		DelegateContainer.setAchievementRetrievedUploaded -= new DelegateContainer.SetAchievementRetrivedUploaded(this.SetAchievementUnlockedUploaded );
+
+		DelegateContainer.getSteerControlSideIsLhs -= new DelegateContainer.GetSoundStatus(this.GetSteerIsLhs );
+		DelegateContainer.setSteerControlSideIsLhs -= new DelegateContainer.SetSoundStatus(this.SetSteerIsLhs );
+
+		DelegateContainer.getNoOfStars -= new DelegateContainer.GetStarsAchieved(this.GetStarsAchieved );
+		DelegateContainer.setStarsEarned -= new DelegateContainer.SetStarsAchieved(this.SetStarsAchieved );
+
+		DelegateContainer.getUserId -= new DelegateContainer.GetUserId(this.GetUserId );
+		DelegateContainer.getAGetInstallDate -= new DelegateContainer.GetInstallDate(this.GetInstallDate );
 
     }
 	private int GetsaDriveControlSelectedMethod()
@@ -215,6 +223,14 @@ public class GameController
 	private int GetHighScore()
 	{
 		return miHighScore;
+	}
+	private void SetScore( int _iScore )
+	{
+		miScore = _iScore;
+	}
+	private int GetScore()
+	{
+		return miScore;
 	}
     private void SetTodaysHighScore( int _iTodaysHighScore )
     {

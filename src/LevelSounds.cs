@@ -4,7 +4,7 @@ public class LevelSounds : MonoBehaviour {
 
 	[SerializeField] private AudioSource mobjAmbientAudioSource;
 	
-	void Awake () 
+	void OnEnable () 
 	{
 		InitDelegate ();
 	}
@@ -22,8 +22,7 @@ public class LevelSounds : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Unsubscribes on OnDisable while subscribing happens in Awake, so a re-enabled object stays
-	/// unsubscribed.
+	/// Unsubscribes on OnDisable; OnEnable subscribes again.
 	/// </summary>
 	void RemoveDelegates()
 	{

@@ -20,13 +20,14 @@ public class LevelsCam : MonoBehaviour {
 
 	public void ChangeCamFwd()
 	{
-		// The index is not clamped; stepping past either end of the positions array throws in
-		// Update.
-		miCurrentIndex ++;
+		// The index stays on the positions array: the camera stops at either end.
+		if (miCurrentIndex < mobjMovePositions.Length - 1)
+			miCurrentIndex ++;
 	}
 
 	public void ChangeCamRev()
 	{
-		miCurrentIndex --;
+		if (miCurrentIndex > 0)
+			miCurrentIndex --;
 	}
 }

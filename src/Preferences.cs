@@ -40,13 +40,12 @@ public class Preferences
 
     public int SteerControlCode
 	{
-		// Convert.ToInt16 throws FormatException on non-numeric text and OverflowException outside
-		// -32768..32767. The setter accepts any int, so a larger stored value cannot be read back.
+		// Convert.ToInt32 throws FormatException on non-numeric text.
 		get{ string iValue = GetPreferenceValue(mstrSteerControlSelected);
 			if( iValue == string.Empty )
 				return 2;
 			else
-				return System.Convert.ToInt16( iValue );
+				return System.Convert.ToInt32( iValue );
 		}
 		set{
 			SetPreferenceValue(mstrSteerControlSelected,  System.Convert.ToString( value ));
@@ -59,7 +58,7 @@ public class Preferences
 			if( iValue == string.Empty )
 				return 1;
 			else
-				return System.Convert.ToInt16( iValue );
+				return System.Convert.ToInt32( iValue );
 		}
 		set{
 			SetPreferenceValue(mstrPlayerPlayedGameCounter,  System.Convert.ToString( value ));
@@ -72,7 +71,7 @@ public class Preferences
 			if( iValue == string.Empty )
 				return 1;
 			else
-				return System.Convert.ToInt16( iValue );
+				return System.Convert.ToInt32( iValue );
 		}
 		set{
 			SetPreferenceValue(mstrUserAge,  System.Convert.ToString( value ));
@@ -158,7 +157,7 @@ public class Preferences
             if (Value == string.Empty)
                 return 0;
             else
-                return Convert.ToInt16(Value);
+                return Convert.ToInt32(Value);
         }
         set { SetPreferenceValue(mstrTodaysBest, value.ToString()); }
     }
@@ -227,7 +226,7 @@ public class Preferences
 			return "0";
 		}
 		else
-			return "0" ;
+			return mstrUserCoinsPref;
 	}
 	public void SetUserEarnedCoins(string _strEarnedCoins, string _strSalt)
 	{

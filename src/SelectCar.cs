@@ -338,9 +338,9 @@ public class SelectCar : MonoBehaviour {
         string str = DelegateContainer.getCarUnlockStatus();
 
         Debug.Log("before changing"+str);
-        // This writes at activeObjectIdx with no +1, while the reads use activeObjectIdx + 1.
-        str = str.Remove(activeObjectIdx, 1);
-        str = str.Insert(activeObjectIdx, "1");
+        // Writes at activeObjectIdx + 1, the offset the reads use.
+        str = str.Remove(activeObjectIdx + 1, 1);
+        str = str.Insert(activeObjectIdx + 1, "1");
         DelegateContainer.setsCarUnlockStatus(str);
         Debug.Log("after changing" + str);
     }

@@ -38,11 +38,7 @@ public class SpawnPlayerInLevel : MonoBehaviour {
     }
 
 
-    /// <summary>
-    /// Unity does not call a method named Destroy as a callback, so this unsubscribe only runs if
-    /// it is called directly.
-    /// </summary>
-    void Destroy()
+    void OnDestroy()
     {
         ActionContainer.mobjMissionStart -= OnMissionStart;
 

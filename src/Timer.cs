@@ -232,8 +232,9 @@ public class Timer : MonoBehaviour
 
     void ResetTimer()
     {
-        // This only restores the time. mbIsAllowedToRun and the carriage count are not reset here.
         mfMaxTime = mfUserSetTime;
+        mbIsAllowedToRun = true;
+        miNoOfCarriageFallen = 0;
     }
 
 

@@ -9,7 +9,7 @@ public class LevelJobTests
     [Fact]
     public void LevelStartSpawnsTheCarOnWithTheSavedModeAndShowsTheTutorialOnce()
     {
-        using (Game g = new Game("SteerControlCode=1"))
+        using (Game g = new Game("SteerControlCode=1", "HighScore=7"))
         {
             string[] s = g.Play(Game.ToLevel(1, "inspect Truck1(Clone)", "wait 2", "show", "key escape", "wait 2", "show",
                 "tap Pause", "tap Restart"));
@@ -18,6 +18,7 @@ public class LevelJobTests
             Assert.Contains("isKinematic=False", s[4]);
             Assert.Contains("canControl=True runEngineAtAwake=True engineRunning=True useAccelerometerForSteer=True steeringWheelControl=False", s[4]);
             Assert.Contains("text TimerHolder/Timer: 0:49", s[6]);
+            Assert.Contains("text Scoreboard: 0", s[6]);
             Assert.Contains("time scale: 1", s[9]);
             Assert.Contains("audio playing: countryside_ambience", s[9]);
             Assert.Contains("text TimerHolder/Timer: 0:47", s[9]);
@@ -77,13 +78,14 @@ public class LevelJobTests
     {
         using (Game g = new Game("Tutorial=False"))
         {
-            string[] s = g.Play(Game.ToLevel(2, "wait 5", "touch Wall1", "touch Bay", "wait 3", "show", "tap DiedRestart", "wait 51", "show"));
+            string[] s = g.Play(Game.ToLevel(2, "wait 5", "touch Wall1", "touch Bay", "wait 3", "show", "key escape", "tap DiedRestart", "wait 51", "show"));
 
             Assert.Contains("open: Died", s[5]);
             Assert.DoesNotContain("LevelDone", s[6]);
             Assert.Contains("text TimerHolder/Timer: 0:44", s[8]);
-            Assert.Contains("open: Died", s[10]);
-            Assert.Contains("text TimerHolder/Timer: 0:00", s[11]);
+            Assert.DoesNotContain("Level=", g.Saved());
+            Assert.Contains("open: Died", s[11]);
+            Assert.Contains("text TimerHolder/Timer: 0:00", s[12]);
         }
     }
 

@@ -142,7 +142,7 @@ public class MenuJobTests
         {
             string[] s = g.Play("tap Play", "tap Select", "show", "inspect Level1Star2", "inspect Level1Star3", "inspect Level4Lock",
                 "tap Level4", "show", "tap Ok", "tap CamNext", "wait 2", "inspect LevelCamera", "tap CamPrev", "wait 2",
-                "inspect LevelCamera", "tap Level3");
+                "inspect LevelCamera", "tap CamPrev", "tap CamNext", "tap CamNext", "tap CamNext", "wait 2", "inspect LevelCamera", "tap Level3");
 
             Assert.Contains("text LevelSelectionUi/Level3/Level3Number: 3", s[3]);
             Assert.DoesNotContain("Level4Number", s[3]);
@@ -153,7 +153,8 @@ public class MenuJobTests
             Assert.Contains("== LevelSelection | open: MsgBox", s[8]);
             Assert.Contains("position (20.00, 5.00, -9.00)", s[12]);
             Assert.Contains("position (0.00, 5.00, -9.00)", s[15]);
-            Assert.Contains("== Level_3", s[16]);
+            Assert.Contains("position (40.00, 5.00, -9.00)", s[21]);
+            Assert.Contains("== Level_3", s[22]);
         }
     }
 

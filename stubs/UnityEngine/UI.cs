@@ -12,6 +12,8 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction _actCall) { mobjListeners.Add(_actCall); }
 
+        public void RemoveListener(UnityAction _actCall) { mobjListeners.Remove(_actCall); }
+
         /// <summary>Calls the listeners in the order they were added.</summary>
         public void Invoke()
         {
