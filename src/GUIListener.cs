@@ -88,16 +88,16 @@ public class GUIListener : MonoBehaviour {
 	{
 		// Tag lookups only find active objects, so every panel must be active in the scene when
 		// Awake runs, or its field stays null and later SetActive calls throw.
-		mobjPauseMenu = GameObject.FindGameObjectWithTag("PauseMenu") as GameObject;
-		mobjDiedMenu = GameObject.FindGameObjectWithTag("Died") as GameObject;
-		mobjLevelDone = GameObject.FindGameObjectWithTag("LevelDone") as GameObject;
-		mobjConfirmBox = GameObject.FindGameObjectWithTag ("Confirm") as GameObject;
-		mobjLoading = GameObject.FindGameObjectWithTag ("Loading") as GameObject;
-		mobjMsgBox = GameObject.FindGameObjectWithTag("MsgBox") as GameObject;
-		mobjSettingsBox = GameObject.FindGameObjectWithTag("Settings") as GameObject;
-		mobjContolSettings = GameObject.FindGameObjectWithTag("ControlSettings") as GameObject;
-		mobjUnlockCar = GameObject.FindGameObjectWithTag("UnlockMsg") as GameObject;
-		mobjPrivacyPolicy = GameObject.FindGameObjectWithTag("PrivacyPolicy") as GameObject;
+		mobjPauseMenu = GameObject.FindGameObjectWithTag("PauseMenu");
+		mobjDiedMenu = GameObject.FindGameObjectWithTag("Died");
+		mobjLevelDone = GameObject.FindGameObjectWithTag("LevelDone");
+		mobjConfirmBox = GameObject.FindGameObjectWithTag ("Confirm");
+		mobjLoading = GameObject.FindGameObjectWithTag ("Loading");
+		mobjMsgBox = GameObject.FindGameObjectWithTag("MsgBox");
+		mobjSettingsBox = GameObject.FindGameObjectWithTag("Settings");
+		mobjContolSettings = GameObject.FindGameObjectWithTag("ControlSettings");
+		mobjUnlockCar = GameObject.FindGameObjectWithTag("UnlockMsg");
+		mobjPrivacyPolicy = GameObject.FindGameObjectWithTag("PrivacyPolicy");
 
 		if (GUIinstance == null) 
 		{
@@ -387,7 +387,7 @@ public class GUIListener : MonoBehaviour {
 	private string GetLatestunklockedCarName()
 	{
 		string _strLatesUnlockedCarName = string.Empty;
-		GameObject[] _carGameObjs = GameObject.FindGameObjectsWithTag ("Cars") as GameObject[];
+		GameObject[] _carGameObjs = GameObject.FindGameObjectsWithTag ("Cars");
 		// The unlock string has one character per car, and '1' means unlocked. Index i maps to car
 		// object i-1, so the scan starts at index 1. The last unlocked entry wins.
 		for(int _iIndex=1 ; _iIndex<DelegateContainer.getCarUnlockStatus().Length ;_iIndex++)

@@ -132,7 +132,7 @@ public class SelectCar : MonoBehaviour {
        ShowLockStatus(mstrCarBtnSelectText == "Locked");
 
 
-       mobjSelectBtnText.GetComponent<Text>().text = mstrCarBtnSelectText;
+       mobjSelectBtnText.text = mstrCarBtnSelectText;
     }
 
 
@@ -141,7 +141,7 @@ public class SelectCar : MonoBehaviour {
     {
         mobjLockImg.gameObject.SetActive(_bShowLock);
 
-        mobjLockTxt.GetComponent<Text>().text = _bShowLock ? GetLockText() : string.Empty;
+        mobjLockTxt.text = _bShowLock ? GetLockText() : string.Empty;
     }
 
     /// <summary>

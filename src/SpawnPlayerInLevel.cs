@@ -76,7 +76,7 @@ public class SpawnPlayerInLevel : MonoBehaviour {
             }
         }
 
-       mobjCarSelected = Instantiate(objGoCar, mobjCarSpawnPos, Quaternion.Euler(mobjCarSpawnRot)) as GameObject;
+       mobjCarSelected = Instantiate(objGoCar, mobjCarSpawnPos, Quaternion.Euler(mobjCarSpawnRot));
 
        ShowCarriageOrNot();
        SetCarActive();

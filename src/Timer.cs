@@ -65,7 +65,7 @@ public class Timer : MonoBehaviour
             {
                 // update the timer by allowing to decrement the time.
                 // neeed to update the time that started at.
-                mfMaxTime = mfMaxTime - 1 * Time.deltaTime;
+                mfMaxTime = mfMaxTime - Time.deltaTime;
                 mfTimerUsed = mfMaxTime;
             }
             ShowUserTimerText((int)mfMaxTime);
