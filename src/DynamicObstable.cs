@@ -70,10 +70,8 @@ public class DynamicObstable : MonoBehaviour
 
     bool IsPlayer(Collider _objColl)
     {
-        bool bHitPlayer = false;
         // Both tags count as the player, so a hit from either the root or the body collider
         // triggers the break.
-        bHitPlayer = _objColl.tag == "Player" || _objColl.tag == "PlayerBody" ? true : false;
-        return bHitPlayer;
+        return _objColl.tag == "Player" || _objColl.tag == "PlayerBody";
     }
 }

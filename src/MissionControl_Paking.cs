@@ -315,13 +315,9 @@ public class MissionControl_Paking : MonoBehaviour
     /// </summary>
     int GetNextLevelToUnlock()
     {
-        int iLevelToUnlock = 0;
-
         int iLevelIndexCurrent = int.Parse(Application.loadedLevelName.Split('_')[1]);
 
-        iLevelToUnlock = iLevelIndexCurrent + 1;
-
-        return iLevelToUnlock;
+        return iLevelIndexCurrent + 1;
     }
 
     /// <summary>

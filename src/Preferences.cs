@@ -172,12 +172,10 @@ public class Preferences
 	public bool Sound
 	{
 		get{ 
-			bool mbValue = true;
 			string mStrSound = GetPreferenceValue( mstrSound );
 			// A missing value counts as sound on.
 			if (mStrSound == string.Empty )
 			{
-				mbValue = true;
 				mStrSound = System.Convert.ToString( true );
 			}
 			return System.Convert.ToBoolean( mStrSound );
@@ -187,12 +185,10 @@ public class Preferences
 	public bool TutorialShown
 	{
 		get{ 
-			bool mbValue = true;
 			string mStrTuto = GetPreferenceValue(mstrTutorial);
 			// A missing value counts as tutorial shown.
 			if (mStrTuto == string.Empty )
 			{
-				mbValue = true;
 				mStrTuto = System.Convert.ToString( true );
 			}
 			return System.Convert.ToBoolean( mStrTuto );

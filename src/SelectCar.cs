@@ -84,7 +84,6 @@ public class SelectCar : MonoBehaviour {
         string _strCarsStatus = DelegateContainer.getCarUnlockStatus();
 
         int i = 0;
-        int iTemp = objects.Length - 1;
         while (i <= objects.Length - 1)
         {
             // The status string is read at i + 1, so it must be at least objects.Length + 1
@@ -95,7 +94,6 @@ public class SelectCar : MonoBehaviour {
                 iLatest = i;
             }
             i++;
-            iTemp--;
         }
 
         return iLatest;
