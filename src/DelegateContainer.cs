@@ -28,7 +28,7 @@ public class DelegateContainer
     public static SetHighScore setHighScore;
     public static GetHighScore getHighScore;
 
-    public delegate void SetScore( int _iHighScore );
+    public delegate void SetScore( int _iScore );
     public delegate int GetScore( );
     public static SetScore setScore;
     public static GetScore getScore;
@@ -47,7 +47,7 @@ public class DelegateContainer
     public delegate int GetShieldCollected( );
     public static SetShieldCollected setShieldCollected;
 
-    public delegate void SetLevelComplete( string _iLevelComplete );
+    public delegate void SetLevelComplete( string _strLevelComplete );
     public delegate string GetLevelComplete( );
     public static SetLevelComplete setsLevelComplete;
     public static GetLevelComplete getsLevelCompleted;
@@ -58,7 +58,7 @@ public class DelegateContainer
     public static GetTutoStatus getTutoStatus;
     public static SetTutoStatus setTutoStatus;
 
-    public delegate void SetSteerControlSideIsLhs( bool _bIsSoundOn );
+    public delegate void SetSteerControlSideIsLhs( bool _bIsLhs );
     public delegate bool GetSteerControlSideIsLhs( );
     /// <summary>
     /// Uses the sound-status delegate types. They are bool() and void(bool), which fit the
@@ -72,12 +72,12 @@ public class DelegateContainer
     public static SetStarsAchieved setStarsEarned;
     public static GetStarsAchieved getNoOfStars;
 
-    public delegate void SetAchievementRetrived( string _iAchievementIndex );
+    public delegate void SetAchievementRetrived( string _strAchievementUnlocked );
     public delegate string GetAchievementRetrived();
     public static SetAchievementRetrived setAchievementRetrieved;
     public static GetAchievementRetrived getAchievementRetrieved;
 
-    public delegate void SetAchievementRetrivedUploaded( string _iAchievementIndex );
+    public delegate void SetAchievementRetrivedUploaded( string _strAchievementUnlockedUploaded );
     public delegate string GetAchievementRetrivedUploaded();
     public static SetAchievementRetrivedUploaded setAchievementRetrievedUploaded;
     public static GetAchievementRetrivedUploaded getAchievementRetrievedUploaded;
@@ -86,5 +86,5 @@ public class DelegateContainer
     public static GetUserId getUserId;
 
     public delegate string GetInstallDate();
-    public static GetInstallDate getAGetInstallDate;
+    public static GetInstallDate getInstallDate;
 }

@@ -45,7 +45,7 @@ public class GameController
 	/// </summary>
 	internal void Init()
 	{
-		DelegateContainer.getsSteerControlSelected += new DelegateContainer.GetplayerSelected(this.GetsaDriveControlSelectedMethod );
+		DelegateContainer.getsSteerControlSelected += new DelegateContainer.GetplayerSelected(this.GetsDriveControlSelectedMethod );
 		DelegateContainer.setSteerControlSelected += new DelegateContainer.SetplayerSelected(this.SetsDriveControlSelectedMethod );
 
 		DelegateContainer.getCarUnlockStatus += new DelegateContainer.GetCarUnlockStatus(this.GetPlayerUnlockStatus );
@@ -84,7 +84,7 @@ public class GameController
 		DelegateContainer.setAchievementRetrievedUploaded += new DelegateContainer.SetAchievementRetrivedUploaded(this.SetAchievementUnlockedUploaded );
 
 		DelegateContainer.getUserId += new DelegateContainer.GetUserId(this.GetUserId );
-		DelegateContainer.getAGetInstallDate += new DelegateContainer.GetInstallDate(this.GetInstallDate );
+		DelegateContainer.getInstallDate += new DelegateContainer.GetInstallDate(this.GetInstallDate );
 
 	}
 	/// <summary>
@@ -92,12 +92,12 @@ public class GameController
 	/// target and method match. A delegate stops pointing at this instance only if it is removed
 	/// here.
 	/// </summary>
-	internal void Destroy1()
+	internal void Destroy()
 	{
 		DelegateContainer.getTutoStatus -= new DelegateContainer.GetTutoStatus(this.GetTutoStatus );
 		DelegateContainer.setTutoStatus -= new DelegateContainer.SetTutoStatus(this.SetTutoStatus );
 
-		DelegateContainer.getsSteerControlSelected -= new DelegateContainer.GetplayerSelected(this.GetsaDriveControlSelectedMethod );
+		DelegateContainer.getsSteerControlSelected -= new DelegateContainer.GetplayerSelected(this.GetsDriveControlSelectedMethod );
 		DelegateContainer.setSteerControlSelected -= new DelegateContainer.SetplayerSelected(this.SetsDriveControlSelectedMethod );
 		
 		DelegateContainer.getCarUnlockStatus -= new DelegateContainer.GetCarUnlockStatus(this.GetPlayerUnlockStatus );
@@ -133,10 +133,10 @@ public class GameController
 		DelegateContainer.setStarsEarned -= new DelegateContainer.SetStarsAchieved(this.SetStarsAchieved );
 
 		DelegateContainer.getUserId -= new DelegateContainer.GetUserId(this.GetUserId );
-		DelegateContainer.getAGetInstallDate -= new DelegateContainer.GetInstallDate(this.GetInstallDate );
+		DelegateContainer.getInstallDate -= new DelegateContainer.GetInstallDate(this.GetInstallDate );
 
     }
-	private int GetsaDriveControlSelectedMethod()
+	private int GetsDriveControlSelectedMethod()
 	{
 		return miSteerControlSelected;
 	}
