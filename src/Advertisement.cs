@@ -74,23 +74,23 @@ public class Advertisement : MonoBehaviour {
 	}
 
 	private void ShowInterstatialAdWithTag (string _strTag) {
-		AdManager ap = GetComponent<AdManager> ();
-		if (ap) {
+		AdManager _objAdManager = GetComponent<AdManager> ();
+		if (_objAdManager) {
 			switch (_strTag) {
 			case "onLevelCompleted" :
-				ap.OnLevelCompleteInterstitial ();
+				_objAdManager.OnLevelCompleteInterstitial ();
 				break;
 			case "onLevelFailed":
-				ap.OnLevelFailedInterstitial ();
+				_objAdManager.OnLevelFailedInterstitial ();
 				break;
 			case "onPause":
-				ap.OnPauseInterstitial ();
+				_objAdManager.OnPauseInterstitial ();
 				break;
 			case "onPlay":
-				ap.OnPlayInterstitial ();
+				_objAdManager.OnPlayInterstitial ();
 				break;
 			case "onExit":
-				ap.OnExitInterstitial ();
+				_objAdManager.OnExitInterstitial ();
 				break;
 			}
 		}

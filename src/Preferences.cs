@@ -41,11 +41,11 @@ public class Preferences
     public int SteerControlCode
 	{
 		// Convert.ToInt32 throws FormatException on non-numeric text.
-		get{ string iValue = GetPreferenceValue(mstrSteerControlSelected);
-			if( iValue == string.Empty )
+		get{ string strValue = GetPreferenceValue(mstrSteerControlSelected);
+			if( strValue == string.Empty )
 				return 2;
 			else
-				return System.Convert.ToInt32( iValue );
+				return System.Convert.ToInt32( strValue );
 		}
 		set{
 			SetPreferenceValue(mstrSteerControlSelected,  System.Convert.ToString( value ));
@@ -54,11 +54,11 @@ public class Preferences
 	public int PlayerNoOfTimes
 	{
 		get{ 
-			string iValue = GetPreferenceValue(mstrPlayerPlayedGameCounter);
-			if( iValue == string.Empty )
+			string strValue = GetPreferenceValue(mstrPlayerPlayedGameCounter);
+			if( strValue == string.Empty )
 				return 1;
 			else
-				return System.Convert.ToInt32( iValue );
+				return System.Convert.ToInt32( strValue );
 		}
 		set{
 			SetPreferenceValue(mstrPlayerPlayedGameCounter,  System.Convert.ToString( value ));
@@ -67,11 +67,11 @@ public class Preferences
 	public int UserAge
 	{
 		get{
-			string iValue = GetPreferenceValue(mstrUserAge);
-			if( iValue == string.Empty )
+			string strValue = GetPreferenceValue(mstrUserAge);
+			if( strValue == string.Empty )
 				return 1;
 			else
-				return System.Convert.ToInt32( iValue );
+				return System.Convert.ToInt32( strValue );
 		}
 		set{
 			SetPreferenceValue(mstrUserAge,  System.Convert.ToString( value ));
@@ -82,11 +82,11 @@ public class Preferences
 		get{ 
 			// Convert.ToBoolean accepts "True" or "False" in any case, which is what
 			// Convert.ToString(bool) writes. Any other text throws FormatException.
-			string mStrSound = GetPreferenceValue( mstrSteerSideLhs );
-			if (mStrSound == string.Empty )
+			string strSteerSide = GetPreferenceValue( mstrSteerSideLhs );
+			if (strSteerSide == string.Empty )
 				return true ;
 			else
-				return System.Convert.ToBoolean( mStrSound );
+				return System.Convert.ToBoolean( strSteerSide );
 		}
 		set{
 			SetPreferenceValue( mstrSteerSideLhs, System.Convert.ToString( value ));
@@ -262,13 +262,13 @@ public class Preferences
 	}
 	public string GetUserUnlockedCar(string _strSalt)
 	{
-		string mstrLUC =  GetPreferenceValue(mstrCarUnlockStatus);
+		string mstrCarUnlockStatusPref =  GetPreferenceValue(mstrCarUnlockStatus);
 		// The default is returned but not saved. The key stays missing until SetCarUnlockStatus
 		// runs.
-		if( mstrLUC == string.Empty )
+		if( mstrCarUnlockStatusPref == string.Empty )
 			return "1100000000000000000000000000000";
 		else
-			return mstrLUC;
+			return mstrCarUnlockStatusPref;
 	}
 	public void SetCarUnlockStatus(  string _strStatus, string _strSalt )
 	{

@@ -68,7 +68,7 @@ public class SelectCar : MonoBehaviour {
 
         // The picker opens on the highest car whose unlock flag is set, or on car 0 if none is
         // set.
-        activeObjectIdx = GetLatestunklockedCarName();
+        activeObjectIdx = GetLatestUnlockedCarIndex();
     }
 
 
@@ -77,7 +77,7 @@ public class SelectCar : MonoBehaviour {
     /// and finds the index of the last unlocked car.
     /// </summary>
     /// <returns></returns>
-    int GetLatestunklockedCarName()
+    int GetLatestUnlockedCarIndex()
     {
         int iLatest = 0;
 

@@ -32,7 +32,7 @@ public class Timer : MonoBehaviour
 
     float mfUserSetTime = 50;
 
-    float mfTimerUsed;
+    float mfTimeLeft;
 
     bool mbIsAllowedToRun = true;
 
@@ -66,7 +66,7 @@ public class Timer : MonoBehaviour
                 // update the timer by allowing to decrement the time.
                 // neeed to update the time that started at.
                 mfMaxTime = mfMaxTime - Time.deltaTime;
-                mfTimerUsed = mfMaxTime;
+                mfTimeLeft = mfMaxTime;
             }
             ShowUserTimerText((int)mfMaxTime);
         }
@@ -163,17 +163,16 @@ public class Timer : MonoBehaviour
 
     void AddStars()
     {
-        // This is the time left, not the time used. With the defaults, 15 s or more left gives 3
-        // stars, 10 to 14 gives 2, and less gives 1.
-        int _iTimeUsed = (int)mfMaxTime;
+        // With the defaults, 15 s or more left gives 3 stars, 10 to 14 gives 2, and less gives 1.
+        int _iTimeLeft = (int)mfMaxTime;
         int _iStarsToGive = 1;
 
-        if (_iTimeUsed >= miTargetToGoldTime)
+        if (_iTimeLeft >= miTargetToGoldTime)
         {
             _iStarsToGive = 3;
         }
 
-        else if (_iTimeUsed >= miTargetToSilverTime)
+        else if (_iTimeLeft >= miTargetToSilverTime)
         {
             _iStarsToGive = 2;
         }
