@@ -44,7 +44,7 @@ public class Advertisement : MonoBehaviour {
 	}
 
 	void OnMissionDone () {
-		ShowInterstatialAdWithTag ("onLevelCompleted");
+		ShowInterstatialAdWithTag (AdManager.onLevelCompleteTag);
 	}
 
 	void OnMissionNext () {
@@ -66,30 +66,30 @@ public class Advertisement : MonoBehaviour {
 	}
 
 	void OnMissionFail () {
-		ShowInterstatialAdWithTag ("onLevelFailed");
+		ShowInterstatialAdWithTag (AdManager.onLevelFailedTag);
 	}
 
 	void OnPauseShow () {
-		ShowInterstatialAdWithTag ("onPause");
+		ShowInterstatialAdWithTag (AdManager.onPauseTag);
 	}
 
 	private void ShowInterstatialAdWithTag (string _strTag) {
 		AdManager _objAdManager = GetComponent<AdManager> ();
 		if (_objAdManager) {
 			switch (_strTag) {
-			case "onLevelCompleted" :
+			case AdManager.onLevelCompleteTag :
 				_objAdManager.OnLevelCompleteInterstitial ();
 				break;
-			case "onLevelFailed":
+			case AdManager.onLevelFailedTag:
 				_objAdManager.OnLevelFailedInterstitial ();
 				break;
-			case "onPause":
+			case AdManager.onPauseTag:
 				_objAdManager.OnPauseInterstitial ();
 				break;
-			case "onPlay":
+			case AdManager.onPlayTag:
 				_objAdManager.OnPlayInterstitial ();
 				break;
-			case "onExit":
+			case AdManager.onExitTag:
 				_objAdManager.OnExitInterstitial ();
 				break;
 			}

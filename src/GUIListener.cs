@@ -644,7 +644,7 @@ public class GUIListener : MonoBehaviour {
 	private void ShowExit()
 	{
 		OnConfirmShow();
-		Advertisement.mActionShowInterAd ("onExit");
+		Advertisement.mActionShowInterAd (AdManager.onExitTag);
 	}
 
 	private bool IsUiActive()

@@ -101,7 +101,7 @@ public class SelectCar : MonoBehaviour {
 
     void Start()
     {
-        Advertisement.mActionShowInterAd("onPlay");
+        Advertisement.mActionShowInterAd(AdManager.onPlayTag);
 
         EnableCar(activeObjectIdx);
     }
