@@ -34,7 +34,7 @@ public class MissionControl_Paking : MonoBehaviour
         GUIActions.mobjActionAllHide();
         ShowTuto();
        
-        // Hub actions are invoked without null checks, so this relies on GUIActions.Awake having
+        // Hub actions are invoked without null checks, so this relies on GUIActions.OnEnable having
         // added its placeholder handler first.
         GUIActions.mobjStopMenuAudio();
 

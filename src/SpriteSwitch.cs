@@ -72,7 +72,7 @@ public class SpriteSwitch : MonoBehaviour {
                 break;
 
             case meSwitchMode.sound:
-                // The null check guards the delegate call. The click path at line 916 calls it
+                // The null check guards the delegate call. The click path, ListenerBtnClick, calls it
                 // without this check.
                 if (DelegateContainer.getSoundStatus != null && DelegateContainer.getSoundStatus())
                     gameObject.GetComponent<Image>().sprite = mspGearFwd;
