@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The rules the level jobs rest on: star bands, car slots, the timer's thresholds and penalty.</summary>
+/// <summary>The rules the levels rest on: star bands, car slots, the timer's thresholds and penalty.</summary>
 public class LevelRuleTests
 {
     const string mstrAllLevels = "Level=1111111111111111111111111111111111111111111";

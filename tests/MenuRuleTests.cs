@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The rules the menu jobs rest on: saved values, the ticks' first showing, back-key layering.</summary>
+/// <summary>The rules the menus rest on: saved values, the ticks' first showing, back-key layering.</summary>
 public class MenuRuleTests
 {
     static readonly string[] mstrSaved =

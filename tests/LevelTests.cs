@@ -1,8 +1,8 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>The level jobs, each played from Home as a player would.</summary>
-public class LevelJobTests
+/// <summary>What a player does in a level, each played from Home.</summary>
+public class LevelTests
 {
     const string mstrAllLevels = "Level=1111111111111111111111111111111111111111111";
 

@@ -1,7 +1,7 @@
 using Xunit;
 
-/// <summary>The menu jobs, each played from the start as a player would.</summary>
-public class MenuJobTests
+/// <summary>What a player does in the menus, each played from the start.</summary>
+public class MenuTests
 {
     [Fact]
     public void PlayGoesToCarSelection()
