@@ -68,7 +68,7 @@ public class Analytics : MonoBehaviour {
 
 	}
 
-	private int GetLEvelNo () {
+	private int GetLevelNo () {
 		return int.Parse (Application.loadedLevelName.Split ('_') [1]);
 	}
 

@@ -12,7 +12,7 @@ public class DownloadGameMgr : MonoBehaviour
 
     void Awake()
     {
-        IniTDelegates();
+        InitDelegates();
     }
 
     void OnDestroy()
@@ -74,7 +74,7 @@ public class DownloadGameMgr : MonoBehaviour
             gameObject.GetComponentInChildren<Button>().onClick.AddListener(() => { ListenerDownloadGame(); });
     }
 
-    void IniTDelegates()
+    void InitDelegates()
     {
         GUIActions.mobjActionShowDownloadGame += OnShowSelf;
     }

@@ -37,7 +37,7 @@ public class GameManager : MonoBehaviour
     void LoadData()
     {
         DelegateContainer.setSteerControlSelected(mobjPreferences.SteerControlCode);
-        DelegateContainer.setSteerControlSideIsLhs(mobjPreferences.SteerSideIsLHs);
+        DelegateContainer.setSteerControlSideIsLhs(mobjPreferences.SteerSideIsLhs);
         DelegateContainer.setSoundStatus(mobjPreferences.Sound);
         DelegateContainer.setTutoStatus(mobjPreferences.TutorialShown);
         DelegateContainer.setHighScore(int.Parse(mobjPreferences.GetHighScore(mstrSalt)));
@@ -52,7 +52,7 @@ public class GameManager : MonoBehaviour
     void SaveData()
     {
         mobjPreferences.SteerControlCode = DelegateContainer.getsSteerControlSelected();
-        mobjPreferences.SteerSideIsLHs = DelegateContainer.getSteerControlSideIsLhs();
+        mobjPreferences.SteerSideIsLhs = DelegateContainer.getSteerControlSideIsLhs();
         mobjPreferences.Sound = DelegateContainer.getSoundStatus();
         mobjPreferences.TutorialShown = DelegateContainer.getTutoStatus();
         mobjPreferences.SetHighScore(DelegateContainer.getHighScore().ToString(), mstrSalt);

@@ -8,7 +8,7 @@ public class MissionDoneCelebration_Parking : MonoBehaviour
 {
     public Font mobjFontPauseMenuFont;
 
-    bool mbIsMIssionMsgPassed = false;
+    bool mbIsMissionMsgPassed = false;
 
     internal bool AllowResume = true;
     internal bool mbPauseEnabled;
@@ -53,11 +53,11 @@ public class MissionDoneCelebration_Parking : MonoBehaviour
     void OnMissionDone()
     {
         // The flag guards against a repeated MissionDone event running this twice.
-        if (!mbIsMIssionMsgPassed)
+        if (!mbIsMissionMsgPassed)
         {
             PauseOrResumeGame();
             AllowResume = false;
-            mbIsMIssionMsgPassed = true;
+            mbIsMissionMsgPassed = true;
         }
     }
 

@@ -27,7 +27,7 @@ public class Preferences
 	const string mstrPlayerPlayedGameCounter = "PlayerPlayedGameCounter";
 	const string mstrUserAge = "UserAge";
 	/// <summary>
-	/// Holds the SteerSideIsLHs value. Keep the key text unchanged so existing saves are still
+	/// Holds the SteerSideIsLhs value. Keep the key text unchanged so existing saves are still
 	/// found.
 	/// </summary>
 	const string mstrSteerSideLhs = "SteerSideIsRhs";
@@ -77,7 +77,7 @@ public class Preferences
 			SetPreferenceValue(mstrUserAge,  System.Convert.ToString( value ));
 		}
 	}
-	public bool SteerSideIsLHs
+	public bool SteerSideIsLhs
 	{
 		get{ 
 			// Convert.ToBoolean accepts "True" or "False" in any case, which is what

@@ -69,8 +69,8 @@ public class Wall_Parking : MonoBehaviour {
             GetComponentInParent<ParkController>().WallHit(miWallNo);
         }
     }
-    private bool IsPlayerCollider(Collider _objCOll)
+    private bool IsPlayerCollider(Collider _objColl)
     {
-        return ( _objCOll.gameObject.tag == "Player" ||_objCOll.gameObject.tag=="PlayerBody") ? true : false;
+        return ( _objColl.gameObject.tag == "Player" ||_objColl.gameObject.tag=="PlayerBody") ? true : false;
     }
 }
