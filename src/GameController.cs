@@ -60,7 +60,7 @@ public class GameController
 		DelegateContainer.getGemsCollected += new DelegateContainer.GetGemsCollected(this.GetGemsCollected );
 		DelegateContainer.setGemsCollected += new DelegateContainer.SetGemsCollected(this.SetGemsCollected );
 		DelegateContainer.setShieldCollected += new DelegateContainer.SetShieldCollected(this.SetShieldCollected );
-		DelegateContainer.getShieldCollected += new DelegateContainer.GetGemsCollected(this.getShieldCollected );
+		DelegateContainer.getShieldCollected += new DelegateContainer.GetGemsCollected(this.GetShieldCollected );
 
 		DelegateContainer.getSoundStatus += new DelegateContainer.GetSoundStatus(this.GetSoundStatus );
 		DelegateContainer.setSoundStatus += new DelegateContainer.SetSoundStatus(this.SetSoundStatus );
@@ -115,7 +115,7 @@ public class GameController
 		DelegateContainer.getGemsCollected -= new DelegateContainer.GetGemsCollected(this.GetGemsCollected );
 		DelegateContainer.setGemsCollected -= new DelegateContainer.SetGemsCollected(this.SetGemsCollected );
 		DelegateContainer.setShieldCollected -= new DelegateContainer.SetShieldCollected(this.SetShieldCollected );
-		DelegateContainer.getShieldCollected -= new DelegateContainer.GetGemsCollected(this.getShieldCollected );
+		DelegateContainer.getShieldCollected -= new DelegateContainer.GetGemsCollected(this.GetShieldCollected );
 
 		DelegateContainer.getsLevelCompleted -= new DelegateContainer.GetLevelComplete(this.GetLevelUnlockStatus );
 		DelegateContainer.setsLevelComplete -= new DelegateContainer.SetLevelComplete(this.SetsLevelUnlockMethod );
@@ -252,7 +252,7 @@ public class GameController
 	{
 		miShieldCollected = _iShieldCollected;
 	}
-	private int getShieldCollected()
+	private int GetShieldCollected()
 	{
 		return miShieldCollected ;
 	}
